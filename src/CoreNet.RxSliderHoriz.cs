@@ -6,6 +6,12 @@ using System.Windows.Forms;
 namespace RxNET.GUI
 {
     /// <summary>
+    /// Turns the slider's scaled value into the text of its value label.
+    /// </summary>
+    /// <seealso cref="RxSliderHoriz"/>
+    public delegate string ValueToStringHandler(double dValue);
+
+    /// <summary>
     /// Slider with an icon in a horizontal configuration.
     /// </summary>
     /// <seealso cref="RxSliderHoriz"/>
