@@ -224,6 +224,10 @@ namespace RxNET.GUI
 
                 this.m_xValue.Value = value;
                 this.m_xValue.UpdateScrollBar(this.hscrlValue);
+
+                // The scroll bar raises no ValueChanged when its position stays, so the label is
+                // refreshed here too.
+                this.UpdateValueText();
             }
         }
 

@@ -109,6 +109,15 @@ namespace RxNET.GUI.Tests
         }
 
         [Fact]
+        public void ValueThatKeepsTheScrollPositionStillShowsInLabel()
+        {
+            this.m_xSlider.Max = 10;
+            this.m_xSlider.Step = 1;
+            this.m_xSlider.Value = 0;
+            Assert.Equal("0.00", this.m_xValueLabel.Text);
+        }
+
+        [Fact]
         public void MinAndMaxKeepValueInside()
         {
             this.m_xSlider.SetValueRange(0.8, 0, 1, 0.1);
