@@ -78,6 +78,7 @@ namespace RxNET.GUI
             set
             {
                 this.m_xUnit = value;
+                this.UpdateValueText();
             }
         }
 
@@ -90,6 +91,7 @@ namespace RxNET.GUI
             set
             {
                 this.m_xFormat = value;
+                this.UpdateValueText();
             }
         }
 
@@ -102,6 +104,7 @@ namespace RxNET.GUI
             set
             {
                 this.m_dValueStringScale = value;
+                this.UpdateValueText();
             }
         }
 

@@ -29,6 +29,12 @@ namespace RxNET.GUI.Tests
 
             this.m_xSlider.Value = 0.5;
             Assert.Equal("5.0mm", this.m_xValueLabel.Text);
+
+            // Designer code sets ValueStringScale after Value; the label follows each of the three.
+            this.m_xSlider.ValueStringScale = 100;
+            this.m_xSlider.Format = "F0";
+            this.m_xSlider.Unit = "%";
+            Assert.Equal("50%", this.m_xValueLabel.Text);
         }
 
         [Fact]
