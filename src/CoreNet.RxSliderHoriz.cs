@@ -292,10 +292,13 @@ namespace RxNET.GUI
 
                 // LargeChange 1 lets the thumb reach Maximum, since a scroll bar's reachable top
                 // is Maximum minus LargeChange plus one. Unlike SetValueRange, this clamps the
-                // count to at least 2.
+                // count to at least 2. A smaller Maximum clamps the thumb; the handler is detached
+                // meanwhile so that the clamped position does not replace the value.
                 this.hscrlValue.SmallChange = 1;
                 this.hscrlValue.LargeChange = 1;
+                this.hscrlValue.ValueChanged -= hscrlValue_ValueChanged;
                 this.hscrlValue.Maximum = iSteps;
+                this.hscrlValue.ValueChanged += hscrlValue_ValueChanged;
 
                 this.m_xValue.UpdateScrollBar(this.hscrlValue);
             }

@@ -35,6 +35,11 @@ namespace RxNET.GUI.Tests
             this.m_xSlider.Format = "F0";
             this.m_xSlider.Unit = "%";
             Assert.Equal("50%", this.m_xValueLabel.Text);
+
+            // A coarser Step shortens the scroll bar below the thumb's position; the value stays.
+            this.m_xSlider.Step = 0.5;
+            Assert.Equal(0.5, this.m_xSlider.Value, 9);
+            Assert.Equal("50%", this.m_xValueLabel.Text);
         }
 
         [Fact]
