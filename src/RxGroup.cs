@@ -69,7 +69,7 @@ namespace RxNET.GUI
         public bool FixedEnableState
             {//Begin property RxGroup.FixedEnableState.get
                 get  {//Begin RxGroup.FixedEnableState.get
-                        return  !chkBoxTitle.Enabled;
+                        return  chkBoxTitle.ThreeState;
                         
                         
                     }//End RxGroup.FixedEnableState.get
