@@ -138,9 +138,14 @@ namespace RxNET.GUI
         
         public void Clear()
             {//Begin method RxPropertyTable.Clear
-                // Editors and labels are only removed, not disposed, so the caller still owns
-                // them.
+                // Editors are only removed, not disposed, so the caller still owns them. The row
+                // labels that AddProp made are disposed; index 0 is the title, which stays. Init
+                // calls Clear before the arrays exist.
                 tableLP.Controls.Clear();
+                for (int i = 1; m_axCtrlLabel != null && i < m_axCtrlLabel.Length; i++)
+                    {//Begin loop RxPropertyTable.Clear.0
+                        m_axCtrlLabel[i].Dispose();
+                    }//End loop RxPropertyTable.Clear.0
                 tableLP.Controls.Add (labTitle);
                 // The title becomes the only control and fills row 0 across both columns, so the
                 // next label starts a new row.
