@@ -379,9 +379,12 @@ namespace RxNET.GUI
                 iSteps = 1;
             }
 
+            // As in Step, the handler is detached while a smaller Maximum clamps the thumb.
             this.hscrlValue.SmallChange = 1;
             this.hscrlValue.LargeChange = 1;
+            this.hscrlValue.ValueChanged -= hscrlValue_ValueChanged;
             this.hscrlValue.Maximum = iSteps;
+            this.hscrlValue.ValueChanged += hscrlValue_ValueChanged;
 
             m_xValue.Value = dValue;
             m_xValue.UpdateScrollBar(this.hscrlValue);

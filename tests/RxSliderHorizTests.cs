@@ -63,6 +63,12 @@ namespace RxNET.GUI.Tests
             Pump((int)this.m_xSlider.ValueChangedEventDelay * 4);
             Assert.Equal(2, iRaised);
             Assert.Equal(0.7, this.m_xSlider.Value, 9);
+
+            // A coarser step that shortens the bar below the thumb raises ValueChanged once, not
+            // first for the thumb clamped to the new end.
+            this.m_xScrollBar.Capture = false;
+            this.m_xSlider.SetValueRange(0.5, 0, 1, 0.5);
+            Assert.Equal(3, iRaised);
         }
 
         [Fact]
