@@ -88,8 +88,7 @@ namespace RxNET.GUI
         public bool ControlsEnabled
             {//Begin property RxGroup.ControlsEnabled.get
                 get  {//Begin RxGroup.ControlsEnabled.get
-                        bool rxControlsEnabled_Temp = flowLayoutPanel1.Enabled;
-                            return   rxControlsEnabled_Temp;
+                        return flowLayoutPanel1.Enabled;
                     
                     }//End RxGroup.ControlsEnabled.get
                     
@@ -122,8 +121,7 @@ namespace RxNET.GUI
         public Control.ControlCollection FlowControls
             {//Begin property RxGroup.FlowControls.get
                 get  {//Begin RxGroup.FlowControls.get
-                        Control.ControlCollection rxFlowControls_Temp = flowLayoutPanel1.Controls;
-                            return   rxFlowControls_Temp;
+                        return flowLayoutPanel1.Controls;
                     
                     }//End RxGroup.FlowControls.get
                 
@@ -179,8 +177,7 @@ namespace RxNET.GUI
         public Size ControlCount
             {//Begin property RxGroup.ControlCount.get
                 get  {//Begin RxGroup.ControlCount.get
-                            Size areaSize_Temp = new Size (m_iHorizControlCount, m_iVertControlCount);
-                            return    areaSize_Temp    ;
+                        return new Size (m_iHorizControlCount, m_iVertControlCount);
                         
                     }//End RxGroup.ControlCount.get
                     set  {//Begin RxGroup.ControlCount.set
@@ -221,18 +218,10 @@ namespace RxNET.GUI
                         // disposing the container throws.
                         try
                             {//Begin try RxGroup.Dispose.0.0
-                                {//Begin block RxGroup.Dispose.0.0.0
-                                // Declare and initialize System.ComponentModel.Container referenceTo_ParamSystem = Nothing;
-                                    System.ComponentModel.Container referenceTo_ParamSystem  = null;
-                                        
-                                        referenceTo_ParamSystem  = components;
-                                        if (    referenceTo_ParamSystem  != null)
-                                            {//Begin branch RxGroup.Dispose.0.0.1
-                                                referenceTo_ParamSystem.Dispose();
-                                            }//End branch RxGroup.Dispose.0.0.1
-                                        
-                                        
-                                    }//End block RxGroup.Dispose.0.0.0
+                                if (components != null)
+                                    {//Begin branch RxGroup.Dispose.0.0.1
+                                        components.Dispose();
+                                    }//End branch RxGroup.Dispose.0.0.1
                                 
                             }//End try RxGroup.Dispose.0.0
                             finally
@@ -254,12 +243,8 @@ namespace RxNET.GUI
         /// </summary>
         protected void UpdateSize()
             {//Begin method RxGroup.UpdateSize
-                Size areaSize_DIM = default(Size);
-                
-                areaSize_DIM.Width  = ControlWidth * m_iHorizControlCount + (splitContainer1.Panel1.Width + splitContainer1.SplitterWidth) + 8;
-                areaSize_DIM.Height  = ControlHeight * m_iVertControlCount + 20;
-                
-                Size = areaSize_DIM;
+                Size = new Size (ControlWidth * m_iHorizControlCount + (splitContainer1.Panel1.Width + splitContainer1.SplitterWidth) + 8,
+                                 ControlHeight * m_iVertControlCount + 20);
                 
                 flowLayoutPanel1.ResumeLayout(true);
                 

@@ -33,18 +33,10 @@ namespace RxNET.GUI
                     {//Begin branch RxMenu.Dispose.0
                         try
                             {//Begin try RxMenu.Dispose.0.0
-                                {//Begin block RxMenu.Dispose.0.0.0
-                                // Declare and initialize System.ComponentModel.Container referenceTo_ParamSystem = Nothing;
-                                    System.ComponentModel.Container referenceTo_ParamSystem  = null;
-                                        
-                                        referenceTo_ParamSystem  = components;
-                                        if (    referenceTo_ParamSystem  != null)
-                                            {//Begin branch RxMenu.Dispose.0.0.1
-                                                referenceTo_ParamSystem.Dispose();
-                                            }//End branch RxMenu.Dispose.0.0.1
-                                        
-                                        
-                                    }//End block RxMenu.Dispose.0.0.0
+                                if (components != null)
+                                    {//Begin branch RxMenu.Dispose.0.0.1
+                                        components.Dispose();
+                                    }//End branch RxMenu.Dispose.0.0.1
                                 
                             }//End try RxMenu.Dispose.0.0
                             finally
@@ -171,8 +163,7 @@ namespace RxNET.GUI
         public ToolStripItemCollection Items
             {//Begin property RxMenu.Items.get
                 get  {//Begin RxMenu.Items.get
-                        ToolStripItemCollection rxItems_Temp = menuStrip1.Items;
-                            return   rxItems_Temp;
+                        return menuStrip1.Items;
                     
                     }//End RxMenu.Items.get
                     

@@ -37,18 +37,10 @@ namespace RxNET.GUI
                     {//Begin branch RxPropertyTable.Dispose.0
                         try
                             {//Begin try RxPropertyTable.Dispose.0.0
-                                {//Begin block RxPropertyTable.Dispose.0.0.0
-                                // Declare and initialize System.ComponentModel.Container referenceTo_ParamSystem = Nothing;
-                                    System.ComponentModel.Container referenceTo_ParamSystem  = null;
-                                        
-                                        referenceTo_ParamSystem  = components;
-                                        if (    referenceTo_ParamSystem  != null)
-                                            {//Begin branch RxPropertyTable.Dispose.0.0.1
-                                                referenceTo_ParamSystem.Dispose();
-                                            }//End branch RxPropertyTable.Dispose.0.0.1
-                                        
-                                        
-                                    }//End block RxPropertyTable.Dispose.0.0.0
+                                if (components != null)
+                                    {//Begin branch RxPropertyTable.Dispose.0.0.1
+                                        components.Dispose();
+                                    }//End branch RxPropertyTable.Dispose.0.0.1
                                 
                             }//End try RxPropertyTable.Dispose.0.0
                             finally
@@ -92,12 +84,8 @@ namespace RxNET.GUI
                 tableLP.Controls.Add (labNameLabel);
                 tableLP.Controls.Add(xCtrl);
                 labNameLabel.Text = sLabel;
-                Padding areaPadding_DIM = labNameLabel.Margin;
-                areaPadding_DIM.All  = 0;
-                labNameLabel.Margin  = areaPadding_DIM;
-                Padding areaPadding_DIM1 = labNameLabel.Padding;
-                areaPadding_DIM1.All  = 0;
-                labNameLabel.Padding  = areaPadding_DIM1;
+                labNameLabel.Margin  = new Padding (0);
+                labNameLabel.Padding  = new Padding (0);
                 labNameLabel.Dock  = DockStyle.Fill;
                 labNameLabel.TextAlign  = ContentAlignment.MiddleLeft;
                 m_axCtrlLabel[iOldLen]  = labNameLabel;
@@ -105,12 +93,8 @@ namespace RxNET.GUI
                 // Dock Fill with zero margin and padding makes the editor cover its whole cell.
                 // The caller's Dock, Margin and Padding are overwritten.
                 xCtrl.Dock = DockStyle.Fill;
-                Padding areaPadding_DIM2 = xCtrl.Margin;
-                areaPadding_DIM2.All  = 0;
-                xCtrl.Margin  = areaPadding_DIM2;
-                Padding areaPadding_DIM3 = xCtrl.Padding;
-                areaPadding_DIM3.All  = 0;
-                xCtrl.Padding  = areaPadding_DIM3;
+                xCtrl.Margin  = new Padding (0);
+                xCtrl.Padding  = new Padding (0);
                 
                 m_axControl[iOldLen]  = xCtrl;
                 return true;
@@ -152,15 +136,9 @@ namespace RxNET.GUI
                 tableLP.SetColumnSpan (labTitle, 2);
                     
                 tableLP.DockPadding.All  = 0;
-                Padding areaPadding_DIM = tableLP.Padding;
-                areaPadding_DIM.All  = 0;
                 
-                // Declare and initialize String[] referenceTo_ParamSystem = Nothing;
-                string[] referenceTo_ParamSystem  = null;
-                    
-                    referenceTo_ParamSystem  = new string[1];
                     // The arrays restart at length 1 with the title entry at index 0.
-                    m_asCtrlName  = referenceTo_ParamSystem;
+                    m_asCtrlName  = new string[1];
                     m_axCtrlLabel  = new Label[1];
                     m_axControl  = new Control[1];
                     m_asCtrlName[0]  = "Title";
@@ -193,18 +171,10 @@ namespace RxNET.GUI
         /// </summary>
         protected void Init()
             {//Begin method RxPropertyTable.Init
-                // Declare and initialize Label referenceTo_ParamSystem = Nothing;
-                Label referenceTo_ParamSystem  = null;
-                    
-                    referenceTo_ParamSystem  = new Label();
-                    labTitle  = referenceTo_ParamSystem;
+                    labTitle  = new Label();
                     labTitle.Text  = "Title";
-                    Padding areaPadding_DIM = labTitle.Margin;
-                    areaPadding_DIM.All  = 0;
-                    labTitle.Margin  = areaPadding_DIM;
-                    Padding areaPadding_DIM1 = labTitle.Padding;
-                    areaPadding_DIM1.All  = 0;
-                    labTitle.Padding  = areaPadding_DIM1;
+                    labTitle.Margin  = new Padding (0);
+                    labTitle.Padding  = new Padding (0);
                     labTitle.Dock  = DockStyle.Fill;
                     labTitle.TextAlign  = ContentAlignment.MiddleLeft;
                     labTitle.Font  = new Font ("Microsoft Sans Serif", 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
