@@ -639,7 +639,7 @@ namespace RxNET.GUI
             double dFactor;
 
             dFactor = Convert.ToDouble(srlBar.Value - srlBar.Minimum) / Convert.ToDouble(srlBar.Maximum - srlBar.Minimum);
-            this.Value = Convert.ToDouble(Max - Min) * dFactor + Min;
+            this.Value = (Max - Min) * dFactor + Min;
         }
 
         /// <summary>
@@ -650,9 +650,9 @@ namespace RxNET.GUI
         public void UpdateScrollBar(HScrollBar srlBar)
         {
             double dFactor;
-            dFactor = Convert.ToDouble(m_Value);
-            dFactor -= Convert.ToDouble(Min);
-            dFactor /= Convert.ToDouble(Max - Min);
+            dFactor = m_Value;
+            dFactor -= Min;
+            dFactor /= Max - Min;
 
             srlBar.Value = Convert.ToInt32((Convert.ToDouble(srlBar.Maximum - srlBar.Minimum) * dFactor)) + srlBar.Minimum;
         }
