@@ -512,7 +512,7 @@ namespace RxNET.GUI
             this.labVal.Size = new Size(13, 13);
             this.labVal.TabIndex = 3;
             this.labVal.Text = "1";
-            this.labVal.Click += new EventHandler(this.butValue_Click);
+            this.labVal.Click += new EventHandler(this.labVal_Click);
             // 
             // pbIcon
             // 
@@ -574,7 +574,7 @@ namespace RxNET.GUI
         /// Moving the scroll bar raises its ValueChanged, which recomputes the value and refreshes
         /// the label.
         /// </summary>
-        private void butValue_Click(object sender, EventArgs e)
+        private void labVal_Click(object sender, EventArgs e)
         {
             this.m_xValue.Value = m_dInitValue;
             this.m_xValue.UpdateScrollBar(this.hscrlValue);

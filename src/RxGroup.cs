@@ -34,13 +34,13 @@ namespace RxNET.GUI
         }
         
         [System.Runtime.CompilerServices.SpecialName]
-        protected void raise_ControlsEnabledChanged (object value0, System.EventArgs value1)
+        protected void raise_ControlsEnabledChanged (object oSender, System.EventArgs evArgs)
         {
              // Copying to a local first means a handler removed on another thread between the
              // check and the call cannot lead to a null call.
              EventHandler e = m_evControlsEnabledChanged;
              if (e != null) {
-                 e (value0, value1);
+                 e (oSender, evArgs);
              }
         }
         
